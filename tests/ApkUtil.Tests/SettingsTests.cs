@@ -6,7 +6,7 @@ using Xunit;
 
 namespace ApkUtil.Tests
 {
-    public class CommonUtilTests : IDisposable
+    public class SettingsTests : IDisposable
     {
         private const string SettingsKey = @"SOFTWARE\LANBETEC\LanbetecAssistant\Settings";
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
@@ -58,6 +58,21 @@ namespace ApkUtil.Tests
             Directory.CreateDirectory(path);
             CommonUtil.GetLanbetecAppDataPath(out exists);
             Assert.True(exists);
+        }
+
+        [Fact]
+        public void DebugSwitchIsOnOnlyForOneInTheInstallFolderProfile()
+        {
+            Directory.CreateDirectory(_folder);
+            SetInstallPath(_folder);
+            string profile = Path.Combine(_folder, "sysprofile.ini");
+            Assert.False(SysProfile.IsDebugWebServer());
+
+            File.WriteAllText(profile, "[other]\ndebug_server_env=1\n[options]\ndebug_server_env = 1\n");
+            Assert.True(SysProfile.IsDebugWebServer());
+
+            File.WriteAllText(profile, "[options]\ndebug_server_env=10\n");
+            Assert.False(SysProfile.IsDebugWebServer());
         }
     }
 }
