@@ -317,8 +317,7 @@ namespace ApkUtil.Aapt
                 // success, with no icon data.
                 _iconData = null;
             }
-            // _parseSucceed is never set here, so ParseSucceed stays false even after this returns
-            // true.
+            _parseSucceed = true;
             return true;
         }
     }
