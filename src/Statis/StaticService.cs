@@ -44,7 +44,10 @@ namespace ApkUtil.Statis
             }
             // The HTTP layer must be configured before the statistics service starts, since the
             // service sends through it.
-            configurations.Load(stream);
+            using (stream)
+            {
+                configurations.Load(stream);
+            }
             Configurator.Config(configurations);
 
 
@@ -59,12 +62,18 @@ namespace ApkUtil.Statis
             {
                 IO.Directory.CreateDirectory(cacheDir);
             }
-            // GetInstallPath can return null, which makes Path.Combine throw here.
-            string installDir = CommonUtil.GetInstallPath();
+            // GetInstallPath returns null for a missing install folder; this exe's folder, where
+            // Install also looks for the main program, is used then.
+            string installDir = CommonUtil.GetInstallPath() ?? AppDomain.CurrentDomain.BaseDirectory;
             string appexe = IO.Path.Combine(installDir, _mainExeName);
-            // The main program's file version is what gets reported, not this helper's.
-            FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(appexe);
-            string version = fileVersion.FileVersion;
+            // The main program's file version is what gets reported, not this helper's; it stays
+            // null when the main program is missing.
+            string version = null;
+            if (IO.File.Exists(appexe))
+            {
+                FileVersionInfo fileVersion = FileVersionInfo.GetVersionInfo(appexe);
+                version = fileVersion.FileVersion;
+            }
 
             LanbetecStat.Configurator.Config(_mainExeName, version, cacheDir, url);
             LanbetecStat.Service.Start();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using ApkUtil.Statis;
+using Microsoft.Win32;
 using Xunit;
 
 namespace ApkUtil.Tests
@@ -13,6 +14,7 @@ namespace ApkUtil.Tests
         public void Dispose()
         {
             StaticService.Release();
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\LANBETEC", false);
             Environment.SetEnvironmentVariable("APPDATA", _appData);
             Directory.Delete(_folder, true);
         }
@@ -36,6 +38,26 @@ namespace ApkUtil.Tests
             Assert.StartsWith("LanbetecAssistant.exe\t1.0.0.0\t", lines[0]);
             Assert.EndsWith("\taction\t22001\t\t0\t1", lines[0]);
             Assert.EndsWith("\tactionex\t22004\t3\t0\t1\tGame", lines[1]);
+        }
+
+        [Fact]
+        public void InitializeRunsWhenTheInstallFolderOrTheMainProgramIsMissing()
+        {
+            Environment.SetEnvironmentVariable("APPDATA", _folder);
+            string cacheDir = Path.Combine(_folder, "LanbetecAssistant", "ApkUtilStatic");
+            foreach (string installPath in new[] { Path.Combine(_folder, "missing"), cacheDir })
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\LANBETEC\LanbetecAssistant\Settings"))
+                {
+                    key.SetValue("InstallPath", installPath);
+                }
+                Assert.True(StaticService.Initialize());
+                StaticService.Action(22001, 1, 0, "", "");
+            }
+
+            string[] lines = File.ReadAllLines(Path.Combine(cacheDir, "actions.log"));
+            Assert.StartsWith("LanbetecAssistant.exe\t1.0.0.0\t", lines[0]);
+            Assert.StartsWith("LanbetecAssistant.exe\t\t", lines[1]);
         }
     }
 }
