@@ -244,6 +244,12 @@ namespace ApkUtil
             string fileFolder = Path.GetDirectoryName(_apkFile);
             strResult += "\"";
             strResult += fileFolder;
+            // A folder at the root of a drive ends with a backslash, which would escape the
+            // closing quote, so that backslash is doubled.
+            if (fileFolder.EndsWith("\\"))
+            {
+                strResult += "\\";
+            }
             strResult += "\"";
             strResult += " ";
             strResult += "\"";

@@ -44,10 +44,14 @@ namespace ApkUtil
                 return text;
             }
 
+            // Keeps all but the last 10 characters as the head and the last 7 as the tail, so a
+            // text shorter than 10 characters has nothing to cut and is shown whole.
+            if (text.Length < 10)
+            {
+                return text;
+            }
             string result = text;
             string tempText = String.Empty;
-            // Keeps all but the last 10 characters as the head and the last 7 as the tail, so a
-            // text shorter than 10 characters throws here even though it was too wide.
             result = text.Substring(0, text.Length - 10);
             tempText = text.Substring(text.Length - 7, 7);
             int count = 0;
