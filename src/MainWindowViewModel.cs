@@ -229,10 +229,10 @@ namespace ApkUtil
                 process.StartInfo.CreateNoWindow = true;    //启动进程，推荐不显示主窗口
                 process.Start();
                 process.Close();
-                ApkUtil.Statis.StaticService.Action(22003, 1, 0, "", "");
+                StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_START_UP_CLIENT, 1, 0, "", "");
             }
 
-            ApkUtil.Statis.StaticService.Action(22004, 1, 0, totalPackageCount.ToString(), _currentApkDispayName);
+            StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_ONEKEY_INSTALL_APP_COUNT, 1, 0, totalPackageCount.ToString(), _currentApkDispayName);
         }
 
         //选中的游戏，根据顺序第一个是主游戏，其他的是子游戏

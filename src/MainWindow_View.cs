@@ -52,13 +52,13 @@ namespace ApkUtil
             }
 
             // 窗体加载
-            StaticService.Action(22001, 1, 0, "", "");
+            StaticService.Action(StatisEventConst.EV_ACTION_LAUNCH_APK_UTIL, 1, 0, "", "");
         }
 
         private void Install_Click(object sender, RoutedEventArgs e)
         {
             // 安装按钮点击
-            StaticService.Action(22002, 1, 0, "", "");
+            StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_ONEKEY_INSTALL_BTN_CLICK, 1, 0, "", "");
 
             List<string> selectedAppList = new List<string>();
             // The list items are expected to be strings; any other item type makes the cast throw.
