@@ -23,16 +23,16 @@ namespace ApkUtil
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public void RaisePropertyChanged(string pn)
+        public void RaisePropertyChanged(string propertyName)
         {
             if (this.PropertyChanged != null)
             {
-                this.PropertyChanged(this, new PropertyChangedEventArgs(pn));
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
         string _apkFile;
-        string _currentApkDispayName;
+        string _currentApkDisplayName;
         ObservableCollection<string> _appList;
         string _displayName;
         string _versionName;
@@ -232,7 +232,7 @@ namespace ApkUtil
                 StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_START_UP_CLIENT, 1, 0, "", "");
             }
 
-            StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_ONEKEY_INSTALL_APP_COUNT, 1, 0, totalPackageCount.ToString(), _currentApkDispayName);
+            StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_ONEKEY_INSTALL_APP_COUNT, 1, 0, totalPackageCount.ToString(), _currentApkDisplayName);
         }
 
         //选中的游戏，根据顺序第一个是主游戏，其他的是子游戏
@@ -301,7 +301,7 @@ namespace ApkUtil
                 _apkFile = apkFile;
                 DisplayName = fileParser.DisplayName;
 
-                _currentApkDispayName = fileParser.DisplayName;
+                _currentApkDisplayName = fileParser.DisplayName;
 
                 VersionName = fileParser.VersionName;
                 SizeDisplay = FormatSizeDisplay(fileParser.FileSizeInKb);
@@ -311,9 +311,9 @@ namespace ApkUtil
                 RaisePropertyChanged("IconImage");
 
                 string fileFolder = Path.GetDirectoryName(_apkFile);
-                string[] fileFilers = Directory.GetFiles(fileFolder, "*.apk", SearchOption.TopDirectoryOnly);
+                string[] apkFiles = Directory.GetFiles(fileFolder, "*.apk", SearchOption.TopDirectoryOnly);
 
-                foreach (string f in fileFilers)
+                foreach (string f in apkFiles)
                 {
                     // Copying the loop variable gives each dispatched delegate its own variable,
                     // so none of them can see a later file name.
