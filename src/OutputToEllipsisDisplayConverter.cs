@@ -50,12 +50,10 @@ namespace ApkUtil
             {
                 return text;
             }
-            string result = text;
-            string tempText = String.Empty;
-            result = text.Substring(0, text.Length - 10);
-            tempText = text.Substring(text.Length - 7, 7);
+            string head = text.Substring(0, text.Length - 10);
+            string tail = text.Substring(text.Length - 7, 7);
             int count = 0;
-            int length = result.Length;
+            int length = head.Length;
             string compactText = String.Empty;
             // Binary search for the longest head prefix that still fits with the ellipsis and
             // tail; a step is kept only when the measured result fits.
@@ -65,9 +63,9 @@ namespace ApkUtil
                 // so about log2 of the head length measurements are made.
                 length = length - (length / 2);
                 int tmpIndex = count + length;
-                if (tmpIndex <= result.Length)
+                if (tmpIndex <= head.Length)
                 {
-                    string tmpText = result.Substring(0, tmpIndex) + EllipsisChars + tempText;
+                    string tmpText = head.Substring(0, tmpIndex) + EllipsisChars + tail;
                     double tmpWidth = MeasureTextWidth(tmpText, fontSize, fontFamily);
                     if (tmpWidth <= actualWidth)
                     {
