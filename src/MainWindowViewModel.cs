@@ -120,8 +120,7 @@ namespace ApkUtil
                 // a new image.
                 if (_iconData == null)
                 {
-                    BitmapImage image = new BitmapImage(new Uri(@"pack://application:,,,/images/app_icon2.png", UriKind.Absolute));
-                    return image;
+                    return new BitmapImage(new Uri(@"pack://application:,,,/images/app_icon2.png", UriKind.Absolute));
                 }
 
                 BitmapImage b = new BitmapImage();
@@ -313,11 +312,8 @@ namespace ApkUtil
                 string fileFolder = Path.GetDirectoryName(_apkFile);
                 string[] apkFiles = Directory.GetFiles(fileFolder, "*.apk", SearchOption.TopDirectoryOnly);
 
-                foreach (string f in apkFiles)
+                foreach (string file in apkFiles)
                 {
-                    // Copying the loop variable gives each dispatched delegate its own variable,
-                    // so none of them can see a later file name.
-                    string file = f;
                     // The compare ignores case, as Windows paths do, so the opened package is left
                     // out of the list of other packages.
                     if (String.Compare(file, _apkFile, true) != 0)

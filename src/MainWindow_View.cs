@@ -60,9 +60,8 @@ namespace ApkUtil
             // 安装按钮点击
             StaticService.Action(StatisEventConst.EV_ACTION_APK_UTIL_ONEKEY_INSTALL_BTN_CLICK, 1, 0, "", "");
 
-            List<string> selectedAppList = new List<string>();
             // The list items are expected to be strings; any other item type makes the cast throw.
-            selectedAppList = moreAppList.SelectedItems.Cast<String>().ToList();
+            List<string> selectedAppList = moreAppList.SelectedItems.Cast<String>().ToList();
             MainWindowViewModel.UniqueInstance.Install(selectedAppList);
             // WndClose releases the statistics service before closing, so no event can be sent
             // after the install request.

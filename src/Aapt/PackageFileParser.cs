@@ -249,7 +249,7 @@ namespace ApkUtil.Aapt
             // 获取应用名
             string zhAppNameHeader = "application-label-zh_CN:'";
             string noneAppNameHeader = "application: label='";
-            int appNameHeaderLen = 0;
+            int appNameHeaderLen;
             // The simplified-Chinese label wins over the default label; without either, parsing
             // fails.
             index = output.IndexOf(zhAppNameHeader);
@@ -298,9 +298,8 @@ namespace ApkUtil.Aapt
             _iconPath = output.Substring(index, indexEnding - index);
             try
             {
-                int bufferLen = 0;
-                IntPtr bufferWrapper = IntPtr.Zero;
-                bufferLen = NativeMethods.ZipExtractItem(_apkFile, _iconPath, out bufferWrapper);
+                IntPtr bufferWrapper;
+                int bufferLen = NativeMethods.ZipExtractItem(_apkFile, _iconPath, out bufferWrapper);
                 // The copy and the free happen only when both a length and a buffer come back;
                 // otherwise the icon stays null.
                 if (bufferLen > 0 && bufferWrapper != IntPtr.Zero)

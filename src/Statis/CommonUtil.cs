@@ -110,11 +110,9 @@ namespace ApkUtil.Statis
 
         private static RegistryKey RegOpenSubKey(RegistryKey root, string path)
         {
-            RegistryKey subKey = null;
             // Opens the subkey with full control rights, so a user lacking them gets an exception
             // rather than null.
-            subKey = root.OpenSubKey(path, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl);
-            return subKey;
+            return root.OpenSubKey(path, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl);
         }
 
         #endregion

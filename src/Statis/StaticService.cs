@@ -51,7 +51,7 @@ namespace ApkUtil.Statis
             Configurator.Config(configurations);
 
 
-            bool exists = false;
+            bool exists;
             string appdataLanbetecDir = CommonUtil.GetLanbetecAppDataPath(out exists);
             if (!exists)
             {

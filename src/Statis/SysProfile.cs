@@ -14,13 +14,12 @@ namespace ApkUtil.Statis
         /// <returns></returns>
         public static bool IsDebugWebServer()
         {
-            string sysPath = null; ;
             // A missing install path means the profile is never read, so the production
             // environment is assumed.
             string installPath = CommonUtil.GetInstallPath();
             if (!string.IsNullOrEmpty(installPath))
             {
-                sysPath = Path.Combine(installPath, "sysprofile.ini");
+                string sysPath = Path.Combine(installPath, "sysprofile.ini");
                 return GetBoolKey("options", "debug_server_env", sysPath);
             }
             return false;
@@ -32,11 +31,10 @@ namespace ApkUtil.Statis
         /// <returns></returns>
         public static bool IsGammaWebServer()
         {
-            string sysPath = null; 
             string installPath = CommonUtil.GetInstallPath();
             if (!string.IsNullOrEmpty(installPath))
             {
-                sysPath = Path.Combine(installPath, "sysprofile.ini");
+                string sysPath = Path.Combine(installPath, "sysprofile.ini");
                 return GetBoolKey("options", "gamma_server_env", sysPath);
             }
             return false;
